@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class ScrollingUVs_Layers : MonoBehaviour 
+{
+	public Vector2 uvAnimationRate = new Vector2( 1.0f, 0.0f );
+	public string textureName = "_MainTex";
+	
+	Vector2 uvOffset = Vector2.zero;
+	
+	void LateUpdate() 
+	{
+		uvOffset += (uvAnimationRate * Time.deltaTime);
+		if(GetComponent<Renderer>().enabled)
+		{
+			// Using sharedMaterial scrolls every object with this material, and the offset keeps
+			// growing while hidden.
+			GetComponent<Renderer>().sharedMaterial.SetTextureOffset( textureName, uvOffset );
+		}
+	}
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class SeeSawTrigger : MonoBehaviour 
+{
+	public GameObject sphereFall;
+
+	// Use this for initialization
+	void Start () 
+	{
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+	}
+
+    void OnTriggerEnter()
+    {
+    	sphereFall.GetComponent<Rigidbody>().useGravity = true;
+
+    	Transform objects = GetComponent<Transform>();
+    	// Deactivating itself makes this a one-time trigger after the sphere's gravity is on.
+    	objects.gameObject.SetActive(false);
+    }
+}

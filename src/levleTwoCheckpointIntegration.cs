@@ -1,0 +1,28 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class levleTwoCheckpointIntegration : MonoBehaviour {
+
+	public LevelTwoManager lvlinstance;
+	public Image changIMG;
+	public Sprite greenIMG;
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+	void OnTriggerEnter(){
+		Transform selftrans = GetComponent<Transform> ();
+		// The index advances before the write, so checkpoints needs a slot past the current index.
+		lvlinstance.currentCheckpointindex++;
+		lvlinstance.checkpoints [lvlinstance.currentCheckpointindex] = GetComponent<Transform>();
+
+		changIMG.sprite = greenIMG;
+		// Disabling the trigger keeps this checkpoint from counting twice.
+		selftrans.gameObject.SetActive (false);
+	}
+}
