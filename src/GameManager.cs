@@ -93,6 +93,13 @@ public class GameManager : MonoBehaviour {
 	void Update () {
 		
 	}
+	/// <summary>
+	/// Invoked two seconds after the menu starts: requests an interstitial.
+	/// </summary>
+	public void AdFunction()
+	{
+		AdMobFinal.admob_AdsInstance.showInterstitialAd();
+	}
 	public void SaveData(int currentLevel)
 	{
 	}

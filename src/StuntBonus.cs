@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// The stunt line of the results panel; only its type is used.
+/// </summary>
+public class StuntBonus : MonoBehaviour {
+}
