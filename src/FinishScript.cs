@@ -603,8 +603,7 @@ public class FinishScript : MonoBehaviour {
 
 		} else if (currentLevel == 2.0f) {
 
-			// The 3-star check here does not look at lives, and this branch adds nothing to
-			// "starget".
+			// The 3-star check here does not look at lives.
 			if ((backFlipCount >= 1f) && _tmins.internalTimer <= 90f) {
 
 				starsEarned = 3;
@@ -620,6 +619,7 @@ public class FinishScript : MonoBehaviour {
 			} else {
 				starsEarned = 1;
 			}
+			PlayerPrefs.SetInt ("starget", PlayerPrefs.GetInt ("starget") + starsEarned);
 			
 		} else if (currentLevel == 3.0f) {
 			if (_lmins.lives == 3 && backFlipCount >= 1.0f && _tmins.internalTimer <= 80f) {

@@ -113,9 +113,8 @@ public class FinishTrigMine : MonoBehaviour {
 	void FinishFunc()
 	{
 		_tmins.timeDisplaying = false;
-		// Both sides test the rear wheel, so only the rear wheel's grounded state decides whether
-		// the controller is disabled here.
-		if(_inputManginstance.GetComponent<AccordController>().rearWheel.gameObject.GetComponent<CollisionDetection>().Groundedvar && _inputManginstance.GetComponent<AccordController>().rearWheel.gameObject.GetComponent<CollisionDetection>().Groundedvar)
+		// With both wheels on the ground the smoke stops and the controller is disabled here.
+		if(_inputManginstance.GetComponent<AccordController>().rearWheel.gameObject.GetComponent<CollisionDetection>().Groundedvar && _inputManginstance.GetComponent<AccordController>().frontWheel.gameObject.GetComponent<CollisionDetection>().Groundedvar)
 		{
 			if(_inputManginstance.GetComponent<AccordController>().tyreBurnoutSmokeFront.isPlaying)
 			{
