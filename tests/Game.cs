@@ -21,6 +21,7 @@ public abstract class Game
         Social.reported.Clear();
         Application.openedURLs.Clear();
         Scenes.Register();
+        Social.localUser.Authenticate(success => { });
     }
 
     protected static T Find<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectOfType<T>();
