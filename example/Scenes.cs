@@ -188,7 +188,7 @@ public static class Scenes
         SmoothFollow follow = cam.AddComponent<SmoothFollow>();
         follow.heightDamping = 2f;
         follow.rotationDamping = 3f;
-        cam.AddComponent<CameraShake>();
+        Make("Camera Shake", cam).AddComponent<CameraShake>();
 
         GameObject input = Make("Input Manager", null, "InputManager");
         input.AddComponent<AccordController>();
