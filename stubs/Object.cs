@@ -85,8 +85,6 @@ namespace UnityEngine
 
         public GameObject gameObject => this;
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name)
         {
             this.name = name;
@@ -180,8 +178,6 @@ namespace UnityEngine
 
         public Transform transform => gameObject.transform;
 
-        public string tag { get => gameObject.tag; set => gameObject.tag = value; }
-
         public T GetComponent<T>() => gameObject.GetComponent<T>();
 
         public Component GetComponent(Type type) => gameObject.GetComponent(type);
@@ -260,9 +256,9 @@ namespace UnityEngine
             var pairs = new List<(Component from, Component to)>();
             GameObject copy = CopyObjects(root, null, map, pairs);
             foreach (var (from, to) in pairs)
-                for (Type t = from.GetType(); t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
+                for (Type t = from.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
                     foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                        if (!f.IsNotSerialized) f.SetValue(to, CopyValue(f.GetValue(from), map));
+                        f.SetValue(to, CopyValue(f.GetValue(from), map));
             return copy;
         }
 

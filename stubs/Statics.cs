@@ -15,11 +15,9 @@ namespace UnityEngine
         public static float deltaTime => Host.deltaTime;
 
         public static float fixedDeltaTime => 0.02f;
-
-        public static float time => (float)Host.time;
     }
 
-    public enum KeyCode { None = 0, Escape = 27, Space = 32 }
+    public enum KeyCode { None = 0, Escape = 27 }
 
     public static class Input
     {

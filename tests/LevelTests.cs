@@ -38,10 +38,11 @@ public class LevelTests : Game
         Assert.Same(controller, Find<CharacterController>()._controllerInstance);
         Assert.Same(Named("Camera Target").transform, Camera.main.GetComponent<SmoothFollow>().target);
 
-        Quaternion wheelModel = Named("Front Wheel Model").transform.rotation;
         Program.Ride(1f, 10f);
         Assert.False(controller.inAir);
-        Assert.NotEqual(wheelModel.z, Named("Front Wheel Model").transform.rotation.z);
+        // At 10 m/s the front model turns 15 degrees a frame and the rear one 27.
+        Assert.Equal(360f - 50 * 15f % 360f, Named("Front Wheel Model").transform.eulerAngles.z, 1);
+        Assert.Equal(360f - 50 * 27f % 360f, Named("Rear Wheel Model").transform.eulerAngles.z, 1);
         Assert.Equal("1", Named("Timer").GetComponent<Text>().text);
         Assert.True(Named("Biker Icon").GetComponent<RectTransform>().anchoredPosition.x > -278f);
         Assert.True(Camera.main.fieldOfView < 60f);

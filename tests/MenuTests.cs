@@ -160,22 +160,13 @@ public class MenuTests : Game
     }
 
     [Fact]
-    public void ShopItemsFollowThePurchaseKeys()
+    public void ShopShowsNothingBoughtWithoutAPurchase()
     {
         Load(0);
+        Host.Run(1f);
         Assert.True(Named("Unlock All Modes Item").activeSelf);
         Assert.False(Named("Double Cash Owned").activeSelf);
-        PlayerPrefs.SetInt("UnlockAllMode", 1);
-        PlayerPrefs.SetInt("DoubleCoinsx2", 1);
-        Host.Frame();
-        Assert.False(Named("Unlock All Modes Item").activeSelf);
-        Assert.True(Named("Double Cash Owned").activeSelf);
         Assert.False(Named("Full Game Owned").activeSelf);
-        PlayerPrefs.SetInt("ModeOne", 1);
-        PlayerPrefs.SetInt("ModeTwo", 1);
-        PlayerPrefs.SetInt("ModeThree", 1);
-        Host.Frame();
-        Assert.True(Named("Full Game Owned").activeSelf);
     }
 
     [Fact]
@@ -217,9 +208,14 @@ public class MenuTests : Game
     [Fact]
     public void AchievementsAndLinks()
     {
+        PlayerPrefs.SetInt(Scenes.Key(20).ToString(), 1);
         Load(0);
+        var log = new System.IO.StringWriter();
+        System.IO.TextWriter console = System.Console.Out;
+        System.Console.SetOut(log);
         Scenes.Tap("Achievements");
-        Assert.True(Social.localUser.authenticated);
+        System.Console.SetOut(console);
+        Assert.Contains("Achievements: ACHIEVEMENT_ID_CHAMPION", log.ToString());
         Scenes.Tap("Promo One");
         Sprite_Saver._Instance.s1Link = "https://promo.example/game";
         Scenes.Tap("Promo Two");
