@@ -265,7 +265,6 @@ namespace UnityEngine
         static GameObject CopyObjects(GameObject go, Transform parent, Dictionary<Object, Object> map, List<(Component, Component)> pairs)
         {
             var copy = new GameObject(go.name) { tag = go.tag };
-            copy.asset = false;
             copy.SetActiveSilently(go.activeSelf);
             map[go] = copy;
             foreach (Component c in go.components)
