@@ -90,11 +90,11 @@ public class FinishScript : MonoBehaviour {
 
 
 	/// <summary>
-	/// Only the collider tagged "MotorcycleM" counts as reaching the finish.
+	/// Only the collider tagged "MotorcycleM" counts as reaching the finish, and only once.
 	/// </summary>
 	void OnTriggerEnter(Collider other){
 	
-		if (other.gameObject.tag == "MotorcycleM") {
+		if (other.gameObject.tag == "MotorcycleM" && !finished) {
 			// Scoring has to finish before FinishFunc starts the results coroutine, because that
 			// coroutine reads starsEarned at once.
 			FinishStarSystem (_curLevel.transform.position.x);
@@ -248,6 +248,7 @@ public class FinishScript : MonoBehaviour {
 			}
 			// Only an improvement on the stored star count raises the world total. extraStars
 			// holds just the difference, so a replay never counts the same star twice.
+			extraStars = 0;
 			if(PlayerPrefs.GetInt(st) < starsEarnedE){
 				// Example: 1 star stored and 3 earned now gives 2 extra stars, and the level
 				// record becomes 3.
@@ -729,8 +730,7 @@ public class FinishScript : MonoBehaviour {
 	}
     /// <summary>
     /// Each achievement is reported only while the user is signed in and its flag key is absent.
-    /// The flag is set in the callback whether or not the report succeeded, so each one is
-    /// attempted once per flag.
+    /// The flag is set in the callback once the report succeeded, so a failed one is tried again.
     /// </summary>
     public void Achievements() {
         if (PlayerPrefs.GetInt("starget") >=30)
@@ -739,7 +739,7 @@ public class FinishScript : MonoBehaviour {
             {
                 if (Social.localUser.authenticated)
                 {
-                    Social.ReportProgress("ACHIEVEMENT_ID_KEEN_RIDER", 100, (bool success) => { PlayerPrefs.SetInt("KeenRider", 1); PlayerPrefs.Save(); });
+                    Social.ReportProgress("ACHIEVEMENT_ID_KEEN_RIDER", 100, (bool success) => { if (!success) return; PlayerPrefs.SetInt("KeenRider", 1); PlayerPrefs.Save(); });
                 }
             }
         }
@@ -750,7 +750,7 @@ public class FinishScript : MonoBehaviour {
             {
                 if (Social.localUser.authenticated)
                 {
-                    Social.ReportProgress("ACHIEVEMENT_ID_NAILED_IT", 100, (bool success) => { PlayerPrefs.SetInt("NailedIt", 1); PlayerPrefs.Save(); });
+                    Social.ReportProgress("ACHIEVEMENT_ID_NAILED_IT", 100, (bool success) => { if (!success) return; PlayerPrefs.SetInt("NailedIt", 1); PlayerPrefs.Save(); });
                 }
             }
         }
@@ -760,7 +760,7 @@ public class FinishScript : MonoBehaviour {
             {
                 if (Social.localUser.authenticated)
                 {
-                    Social.ReportProgress("ACHIEVEMENT_ID_INVINCIBLE", 100, (bool success) => { PlayerPrefs.SetInt("Invincible", 1); PlayerPrefs.Save(); });
+                    Social.ReportProgress("ACHIEVEMENT_ID_INVINCIBLE", 100, (bool success) => { if (!success) return; PlayerPrefs.SetInt("Invincible", 1); PlayerPrefs.Save(); });
                 }
             }
         }
@@ -770,7 +770,7 @@ public class FinishScript : MonoBehaviour {
             {
                 if (Social.localUser.authenticated)
                 {
-                    Social.ReportProgress("ACHIEVEMENT_ID_EASY_RIDE", 100, (bool success) => { PlayerPrefs.SetInt("EasyRide", 1); PlayerPrefs.Save(); });
+                    Social.ReportProgress("ACHIEVEMENT_ID_EASY_RIDE", 100, (bool success) => { if (!success) return; PlayerPrefs.SetInt("EasyRide", 1); PlayerPrefs.Save(); });
                 }
             }
         }
@@ -780,7 +780,7 @@ public class FinishScript : MonoBehaviour {
             {
                 if (Social.localUser.authenticated)
                 {
-                    Social.ReportProgress("ACHIEVEMENT_ID_DARING", 100, (bool success) => { PlayerPrefs.SetInt("Daring", 1); PlayerPrefs.Save(); });
+                    Social.ReportProgress("ACHIEVEMENT_ID_DARING", 100, (bool success) => { if (!success) return; PlayerPrefs.SetInt("Daring", 1); PlayerPrefs.Save(); });
                 }
             }
         }
@@ -790,7 +790,7 @@ public class FinishScript : MonoBehaviour {
             {
                 if (Social.localUser.authenticated)
                 {
-                    Social.ReportProgress("ACHIEVEMENT_ID_EXPERT_RIDER", 100, (bool success) => { PlayerPrefs.SetInt("ExpertRider", 1); PlayerPrefs.Save(); });
+                    Social.ReportProgress("ACHIEVEMENT_ID_EXPERT_RIDER", 100, (bool success) => { if (!success) return; PlayerPrefs.SetInt("ExpertRider", 1); PlayerPrefs.Save(); });
                 }
             }
         }
@@ -800,7 +800,7 @@ public class FinishScript : MonoBehaviour {
             {
                 if (Social.localUser.authenticated)
                 {
-                    Social.ReportProgress("ACHIEVEMENT_ID_THRILLER", 100, (bool success) => { PlayerPrefs.SetInt("Thriller", 1); PlayerPrefs.Save(); });
+                    Social.ReportProgress("ACHIEVEMENT_ID_THRILLER", 100, (bool success) => { if (!success) return; PlayerPrefs.SetInt("Thriller", 1); PlayerPrefs.Save(); });
                 }
             }
         }
@@ -810,7 +810,7 @@ public class FinishScript : MonoBehaviour {
             {
                 if (Social.localUser.authenticated)
                 {
-                    Social.ReportProgress("ACHIEVEMENT_ID_JACKPOT", 100, (bool success) => { PlayerPrefs.SetInt("Jackpot", 1); PlayerPrefs.Save(); });
+                    Social.ReportProgress("ACHIEVEMENT_ID_JACKPOT", 100, (bool success) => { if (!success) return; PlayerPrefs.SetInt("Jackpot", 1); PlayerPrefs.Save(); });
                 }
             }
         }
@@ -820,7 +820,7 @@ public class FinishScript : MonoBehaviour {
             {
                 if (Social.localUser.authenticated)
                 {
-                    Social.ReportProgress("ACHIEVEMENT_ID_CRASH", 100, (bool success) => { PlayerPrefs.SetInt("Jackpotcrash", 1); PlayerPrefs.Save(); });
+                    Social.ReportProgress("ACHIEVEMENT_ID_CRASH", 100, (bool success) => { if (!success) return; PlayerPrefs.SetInt("Jackpotcrash", 1); PlayerPrefs.Save(); });
                 }
             }
         }

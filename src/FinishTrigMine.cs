@@ -98,8 +98,8 @@ public class FinishTrigMine : MonoBehaviour {
 	}
 	void OnTriggerEnter(Collider other)
 	{
-		// Only the bike's collider (tag "MotorcycleM") finishes the run.
-		if(other.gameObject.tag == "MotorcycleM")
+		// Only the bike's collider (tag "MotorcycleM") finishes the run, and only once.
+		if(other.gameObject.tag == "MotorcycleM" && !finished)
 		{
 			// Stars must be computed before FinishFunc starts starsFunc, which saves and pays
 			// using starsEarned.
@@ -262,8 +262,8 @@ public class FinishTrigMine : MonoBehaviour {
 			 {
 				 PlayerPrefs.SetInt(levNameKey,(int)_tmins.internalTimer);
 			 }
-			 // extraStars is only updated when the record improves. Otherwise it keeps the value
-			 // from an earlier finish.
+			 // extraStars is the record's improvement, 0 when the record is not beaten.
+			 extraStars = 0;
 			 if(PlayerPrefs.GetInt(starKeyName) < starsEarnedE)
 			 {
 				 extraStars = (int)starsEarnedE - PlayerPrefs.GetInt(starKeyName);
@@ -422,7 +422,7 @@ public class FinishTrigMine : MonoBehaviour {
 			{
 				starsEarned = 2;
 			}
-            else if (_tmins.internalTimer <= 90 && backFlipCount >= 1f)
+            else if (_tmins.internalTimer <= 120f && backFlipCount >= 1f)
 			{
 				starsEarned = 2;
 			}
@@ -430,7 +430,7 @@ public class FinishTrigMine : MonoBehaviour {
 			{
 				starsEarned = 1;
 			}
-			else if(_tmins.internalTimer >= 120f)
+			else if(_tmins.internalTimer <= 120f)
 			{
 				starsEarned = 1;
 			}
@@ -470,7 +470,7 @@ public class FinishTrigMine : MonoBehaviour {
 			{
 				starsEarned = 1;
 			}	
-			else if(maxAirTimeRecorded >= 2f)
+			else if(backFlipCount >= 2f)
 			{
 				starsEarned = 1;
 			}
@@ -581,11 +581,12 @@ public class FinishTrigMine : MonoBehaviour {
 	}
 	public void Achievements()
 	{
-		// Each achievement is reported only once; the flag key is written in the callback whether
-		// or not the report succeeded.
+		// Each achievement is reported until it succeeds; the flag key is written in the callback
+		// only when the report succeeded.
 		if(PlayerPrefs.GetInt("starget") >=30 && !PlayerPrefs.HasKey("KeenRider") && Social.localUser.authenticated)
 		{
 			Social.ReportProgress("ACHIEVEMENT_ID_KEEN_RIDER",100.0f,(bool success) => {
+			if(!success) return;
 			PlayerPrefs.SetInt("KeenRider",1);
 			PlayerPrefs.Save();
 			 
@@ -594,6 +595,7 @@ public class FinishTrigMine : MonoBehaviour {
 		if(PlayerPrefs.HasKey((279841).ToString()) && !PlayerPrefs.HasKey("NailedIt") && Social.localUser.authenticated)
 		{
 			Social.ReportProgress("ACHIEVEMENT_ID_NAILED_IT",100.0f,(bool success) => {
+			if(!success) return;
 			 PlayerPrefs.SetInt("NailedIt",1);
 			PlayerPrefs.Save();
 			});
@@ -601,6 +603,7 @@ public class FinishTrigMine : MonoBehaviour {
 		if(PlayerPrefs.GetInt("starget") >= 15 && !PlayerPrefs.HasKey("Invincible") && Social.localUser.authenticated)
 		{
 			Social.ReportProgress("ACHIEVEMENT_ID_NO_PAIN_NO_GAIN",100.0f,(bool success) => {
+			if(!success) return;
 			 PlayerPrefs.SetInt("Invincible",1);
 			PlayerPrefs.Save();
 			});
@@ -608,6 +611,7 @@ public class FinishTrigMine : MonoBehaviour {
 		if(PlayerPrefs.HasKey((81).ToString()) && !PlayerPrefs.HasKey("EasyRide") && Social.localUser.authenticated)
 		{
 			Social.ReportProgress("ACHIEVEMENT_ID_EASY_RIDER",100.0f,(bool success) => {
+			if(!success) return;
 			PlayerPrefs.SetInt("EasyRide",1);
 			PlayerPrefs.Save();
 			 
@@ -616,6 +620,7 @@ public class FinishTrigMine : MonoBehaviour {
 		if(PlayerPrefs.HasKey("wtwo") && !PlayerPrefs.HasKey("Daring") && Social.localUser.authenticated)
 		{
 			Social.ReportProgress("ACHIEVEMENT_ID_DARING",100.0f,(bool success) => {
+			if(!success) return;
 			PlayerPrefs.SetInt("Daring",1);
 			PlayerPrefs.Save();
  
@@ -624,6 +629,7 @@ public class FinishTrigMine : MonoBehaviour {
 		if(PlayerPrefs.HasKey("wthree") && !PlayerPrefs.HasKey("ExpertRider") && Social.localUser.authenticated)
 		{
 			Social.ReportProgress("ACHIEVEMENT_ID_EXPERTS_CLUB",100.0f,(bool success) => {
+			if(!success) return;
 			PlayerPrefs.SetInt("ExpertRider",1);
 			PlayerPrefs.Save();
 			 
@@ -632,6 +638,7 @@ public class FinishTrigMine : MonoBehaviour {
 		if(PlayerPrefs.HasKey("53") && !PlayerPrefs.HasKey("Thriller") && Social.localUser.authenticated)
 		{
 			Social.ReportProgress("ACHIEVEMENT_ID_THRILLER",100.0f,(bool success) => {
+			if(!success) return;
 			PlayerPrefs.SetInt("Thriller",1);
 			PlayerPrefs.Save();
 			 
@@ -640,6 +647,7 @@ public class FinishTrigMine : MonoBehaviour {
 		if(PlayerPrefs.GetInt("crashcount")>= 20 && !PlayerPrefs.HasKey("Jackpotcrash") && Social.localUser.authenticated)
 		{
 			Social.ReportProgress("ACHIEVEMENT_ID_EPIC_CRASH",100.0f,(bool success) => {
+			if(!success) return;
 			 PlayerPrefs.SetInt("Jackpotcrash",1);
 			PlayerPrefs.Save();
 			 
@@ -650,6 +658,7 @@ public class FinishTrigMine : MonoBehaviour {
 			
 			
 			Social.ReportProgress("ACHIEVEMENT_ID_JACKPOT",100.0f,(bool success) => {
+			if(!success) return;
 			PlayerPrefs.SetInt("Jackpot",1);
 			PlayerPrefs.Save();
 			 
@@ -659,6 +668,7 @@ public class FinishTrigMine : MonoBehaviour {
 		if(PlayerPrefs.GetInt("ca")>= 5000 && !PlayerPrefs.HasKey("CoinedIt") && Social.localUser.authenticated)
 		{
 			Social.ReportProgress("ACHIEVEMENT_ID_COINED_IT",100.0f,(bool success) => {
+			if(!success) return;
 			PlayerPrefs.SetInt("CoinedIt",1);
 			PlayerPrefs.Save();
 			 

@@ -64,7 +64,7 @@ public class GameManager : MonoBehaviour {
 		cashText.text  = PlayerPrefs.GetInt(cashKey).ToString();
 
 		cashTextStore.text  = PlayerPrefs.GetInt(cashKey).ToString();
-		// zind is overwritten on each pass, so only the last key in primeLevelKeys decides it.
+		// zind is true only when every key in primeLevelKeys is saved, that is, every level is unlocked.
 		foreach(int ke in primeLevelKeys)
 		{
 			if(PlayerPrefs.HasKey(ke.ToString()))
@@ -74,6 +74,7 @@ public class GameManager : MonoBehaviour {
 			else
 			{
 				zind = false;
+				break;
 			}
 		}
 
@@ -82,6 +83,7 @@ public class GameManager : MonoBehaviour {
 		if(zind && !PlayerPrefs.HasKey("Champion") && Social.localUser.authenticated)
 		{
 			Social.ReportProgress("ACHIEVEMENT_ID_CHAMPION",100.0f,(bool success) => {
+			if(!success) return;
 			PlayerPrefs.SetInt("Champion",1);
 			PlayerPrefs.Save();
 			});

@@ -18,7 +18,7 @@ public class LiftTrigger : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
-		if(translateUp)
+		if(translateUp && lifttrans.position.y < checkY)
 		{
 			lifttrans.Translate(0, 4.5f*Time.deltaTime, 0, Space.World);
 		}

@@ -667,10 +667,11 @@ public class MenuManager : MonoBehaviour {
 				cashTextStore.text = PlayerPrefs.GetInt("ca").ToString();
 
 				// The achievement is reported only when already signed in; the callback writes
-				// Daring whether or not success is true.
+				// Daring only when success is true.
 				if (Social.localUser.authenticated)
 				{
 					Social.ReportProgress ("YOUR_ACHIEVEMENT_ID_1", 100.0f, (bool success) => {
+						if (!success) return;
 						PlayerPrefs.SetInt("Daring",1);
 						PlayerPrefs.Save();
 					});
@@ -708,8 +709,9 @@ public class MenuManager : MonoBehaviour {
 
 				if (Social.localUser.authenticated)
 				{
-					// The callback writes ExpertRider whether or not success is true.
+					// The callback writes ExpertRider only when success is true.
 					Social.ReportProgress ("YOUR_ACHIEVEMENT_ID_2", 100.0f, (bool success) => {
+						if (!success) return;
 						PlayerPrefs.SetInt("ExpertRider",1);
 						PlayerPrefs.Save();
 					});

@@ -42,15 +42,18 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>The achievement ids reported, in order.</summary>
+        /// <summary>The achievement ids reported, in order, failed reports included.</summary>
         public static readonly List<string> reported = new List<string>();
+
+        /// <summary>Host control for the tests: while true, every report fails, as with no network.</summary>
+        public static bool reportsFail;
 
         public static ILocalUser localUser { get; } = new LocalUser();
 
         public static void ReportProgress(string achievementID, double progress, Action<bool> callback)
         {
             reported.Add(achievementID);
-            callback(true);
+            callback(!reportsFail);
         }
 
         public static void ShowAchievementsUI() => Debug.Log("Achievements: " + string.Join(", ", reported));

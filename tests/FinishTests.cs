@@ -110,6 +110,53 @@ public class FinishTests : Game
         // Level 14 never gives less than one star.
         Assert.Equal(1, StarsAt(14, 1, 121, 2f));
         Assert.Equal(3, StarsAt(14, 1, 120, 3f));
+        // Level 11 rewards runs within 120 s, and level 12 scores back flips.
+        Assert.Equal(2, StarsAt(11, 2, 100, 0, 1));
+        Assert.Equal(0, StarsAt(11, 2, 130));
+        Assert.Equal(1, StarsAt(12, 2, 100, 0, 2));
+    }
+
+    [Fact]
+    public void AFinishCountsOnce()
+    {
+        // Replays that beat the saved record, reach the finish again, then save once more with no gain.
+        PlayerPrefs.SetInt("51", 100);
+        PlayerPrefs.SetInt("2601", 1);
+        PlayerPrefs.SetInt("wones", 1);
+        Assert.Equal(3, StarsAt(1, 3, 50, 0, 1));
+        int coins = Pref("ca");
+        Program.Reach("Finish");
+        Host.Run(15f);
+        Find<FinishScript>().SaveStats(3);
+        Assert.Equal(1, Pref("streak"));
+        Assert.Equal(3, Pref("starget"));
+        Assert.Equal(3, Pref("wones"));
+        Assert.Equal(coins, Pref("ca"));
+
+        PlayerPrefs.SetInt("59", 100);
+        PlayerPrefs.SetInt("3481", 1);
+        PlayerPrefs.SetInt("wtwos", 1);
+        Assert.Equal(3, StarsAt(9, 3, 100, 0, 3));
+        coins = Pref("ca");
+        Program.Reach("Finish");
+        Host.Run(15f);
+        Find<FinishTrigMine>().SaveStats(3);
+        Assert.Equal(3, Pref("wtwos"));
+        Assert.Equal(coins, Pref("ca"));
+        NoErrors();
+    }
+
+    [Fact]
+    public void AnAchievementThatFailsToReportIsTriedAgain()
+    {
+        Social.reportsFail = true;
+        StarsAt(1, 3, 50);
+        Assert.False(PlayerPrefs.HasKey("EasyRide"));
+        StarsAt(9, 3, 50);
+        Assert.False(PlayerPrefs.HasKey("EasyRide"));
+        Social.reportsFail = false;
+        StarsAt(9, 3, 50);
+        Assert.Equal(1, Pref("EasyRide"));
     }
 
     [Fact]

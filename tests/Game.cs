@@ -19,6 +19,7 @@ public abstract class Game
         Host.Clear();
         PlayerPrefs.DeleteAll();
         Social.reported.Clear();
+        Social.reportsFail = false;
         Application.openedURLs.Clear();
         Scenes.Register();
         Social.localUser.Authenticate(success => { });

@@ -7,7 +7,12 @@ public class MenuTests : Game
     [Fact]
     public void MenuStartSetsDefaultsFillsLevelButtonsAndShowsAnAd()
     {
-        PlayerPrefs.SetInt(Scenes.Key(20).ToString(), 1);
+        // Champion needs every level's key; a report that fails is tried again at the next start.
+        for (int level = 1; level <= 20; level++) PlayerPrefs.SetInt(Scenes.Key(level).ToString(), 1);
+        Social.reportsFail = true;
+        Load(0);
+        Assert.False(PlayerPrefs.HasKey("Champion"));
+        Social.reportsFail = false;
         int ads = AdMobFinal.admob_AdsInstance.interstitialRequests;
         Load(0);
         Assert.Equal(200, Pref("ca"));
@@ -181,7 +186,9 @@ public class MenuTests : Game
         Assert.True(Named("World Two Open").activeSelf);
         Assert.Equal("35000", Named("Store Cash").GetComponent<Text>().text);
         Assert.Equal(1, Pref("Daring"));
+        Social.reportsFail = true;
         Scenes.Tap("Unlock World Three");
+        Assert.False(PlayerPrefs.HasKey("ExpertRider"));
         Assert.Equal(1, Pref("wthree"));
         Assert.Equal(0, Pref("wthrees"));
         Assert.Equal(5000, Pref("ca"));
@@ -208,7 +215,7 @@ public class MenuTests : Game
     [Fact]
     public void AchievementsAndLinks()
     {
-        PlayerPrefs.SetInt(Scenes.Key(20).ToString(), 1);
+        for (int level = 1; level <= 20; level++) PlayerPrefs.SetInt(Scenes.Key(level).ToString(), 1);
         Load(0);
         var log = new System.IO.StringWriter();
         System.IO.TextWriter console = System.Console.Out;
