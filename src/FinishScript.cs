@@ -48,7 +48,7 @@ public class FinishScript : MonoBehaviour {
 		// found once, when slot 0 is empty.
 		if (disablePannel [0] == null) {
 			for (int i = 0; i <= 2; i++) {
-				disablePannel [i] = CanvasReference.transform.GetChild (i).transform.gameObject;
+				disablePannel [i] = CanvasReference.transform.GetChild (i).gameObject;
 			}
 		}
 		if (_inputManginstance == null) {
@@ -105,14 +105,12 @@ public class FinishScript : MonoBehaviour {
 
 	void FinishFunc(){
 		// "streak" counts finishes and is incremented on every completion.
-		int tempStreak = PlayerPrefs.GetInt ("streak");
-		tempStreak++;
-		 PlayerPrefs.SetInt ("streak", tempStreak);
+		PlayerPrefs.SetInt ("streak", PlayerPrefs.GetInt ("streak") + 1);
 		PlayerPrefs.Save ();
 		// Disabling the controller and zeroing both wheel spins stops the bike at the line.
 		_inputManginstance.GetComponent<AccordController> ().enabled = false;
-		_inputManginstance.GetComponent<AccordController> ().rearWheel.angularVelocity = new Vector3 (0.0f, 0.0f, 0.0f);
-		_inputManginstance.GetComponent<AccordController> ().frontWheel.angularVelocity = new Vector3 (0.0f, 0.0f, 0.0f);
+		_inputManginstance.GetComponent<AccordController> ().rearWheel.angularVelocity = Vector3.zero;
+		_inputManginstance.GetComponent<AccordController> ().frontWheel.angularVelocity = Vector3.zero;
 		// This stops the on-screen timer. internalTimer is still read for scoring and saving.
 		_tmins.timeDisplaying = false;
 
@@ -148,28 +146,28 @@ public class FinishScript : MonoBehaviour {
 		UnlockNextLevel (starsEarned);
 		}
 		SaveStats (starsEarned);
-		int lifeBonusScript = 0;
+		int lifeBonus = 0;
 
 
 		if (_lmins.lives == 3) {
-			lifeBonusScript = 1000;
+			lifeBonus = 1000;
 		
 		} else if (_lmins.lives == 2) {
-			lifeBonusScript = 700;
+			lifeBonus = 700;
 
 		} else if (_lmins.lives == 1) {
-			lifeBonusScript = 400;
+			lifeBonus = 400;
 
 		}	
 			
 		// Example: 2 stars and 2 lives left give 2*300 + 700 = 1300.
-		cashBonuesEarned = starsEarned * 300 + lifeBonusScript;
+		cashBonuesEarned = starsEarned * 300 + lifeBonus;
 
 		// The pause gives the level-complete animation time to play before the bonus counters
 		// start.
 		yield return new WaitForSeconds (0.95f);
 
-		_lvCompBonus.tmb = lifeBonusScript;
+		_lvCompBonus.tmb = lifeBonus;
 		_achM.tmb = starsEarned * 300;
 
 		_totB.tmb = _lvCompBonus.tmb + _achM.tmb;
@@ -206,10 +204,10 @@ public class FinishScript : MonoBehaviour {
 		// is shown 0.45 s after the one before.
 		for(int i =1; i<=starsEarned; i++){
 			
-			_lvComp.transform.GetChild (0).gameObject.transform.GetChild(0).gameObject.transform.GetChild (i).gameObject.transform.GetChild (0).transform.gameObject.SetActive(true);
-			GameObject temp = _lvComp.transform.GetChild (0).gameObject.transform.GetChild(0).gameObject.transform.GetChild (i).gameObject.transform.GetChild (0).transform.gameObject;
+			GameObject star = _lvComp.transform.GetChild (0).GetChild (0).GetChild (i).GetChild (0).gameObject;
+			star.SetActive(true);
 
-			temp.GetComponent<Animator> ().SetBool ("starTrig", true);
+			star.GetComponent<Animator> ().SetBool ("starTrig", true);
 			yield return new WaitForSeconds (0.45f);
 
 		}
@@ -218,42 +216,41 @@ public class FinishScript : MonoBehaviour {
         Achievements();
 	}
 
-	public void UnlockNextLevel(float starsEarnedE){
+	public void UnlockNextLevel(float stars){
 		
 		// starsEarned is never negative, so this always unlocks, even on zero stars.
-		if (starsEarnedE >= 0) {
-			string s;
+		if (stars >= 0) {
 			// The next level's unlock key is position.z raised to the fourth power, written as a
 			// string. A z of 3 writes the key "81" with value 1.
-			int index = (int)_curLevel.transform.position.z;
-			s = (index * index * index *index).ToString();
-			PlayerPrefs.SetInt (s,1);
+			int z = (int)_curLevel.transform.position.z;
+			string nextLevelKey = (z * z * z * z).ToString();
+			PlayerPrefs.SetInt (nextLevelKey,1);
 			PlayerPrefs.Save ();
 		}
 	}
-	public void SaveStats(float starsEarnedE){
+	public void SaveStats(float stars){
 		Debug.Log ("Save Stats Function Called");
 		float levelName = _curLevel.transform.position.y;
 		Debug.Log (levelName);
-		string s = levelName.ToString ();
+		string timeKey = levelName.ToString ();
 		// Stars go under the square of the position.y value and the best time under the plain
 		// value. For a y of 4, time is saved under "4" and stars under "16".
-		string st = (levelName * levelName).ToString();
-		if (PlayerPrefs.HasKey (s)) {
+		string starsKey = (levelName * levelName).ToString();
+		if (PlayerPrefs.HasKey (timeKey)) {
 			Debug.Log ("Desert checking not first save");
 			// The saved time is a best time, so it is only overwritten when the stored value is
 			// larger than the new one, that is, when this run was faster.
-			if (PlayerPrefs.GetInt (s) > _tmins.internalTimer) {
-				PlayerPrefs.SetInt (s, (int)_tmins.internalTimer);
+			if (PlayerPrefs.GetInt (timeKey) > _tmins.internalTimer) {
+				PlayerPrefs.SetInt (timeKey, (int)_tmins.internalTimer);
 			}
 			// Only an improvement on the stored star count raises the world total. extraStars
 			// holds just the difference, so a replay never counts the same star twice.
 			extraStars = 0;
-			if(PlayerPrefs.GetInt(st) < starsEarnedE){
+			if(PlayerPrefs.GetInt(starsKey) < stars){
 				// Example: 1 star stored and 3 earned now gives 2 extra stars, and the level
 				// record becomes 3.
-				extraStars = ((int)starsEarnedE - PlayerPrefs.GetInt(st));
-				PlayerPrefs.SetInt (st, (int)starsEarnedE);
+				extraStars = ((int)stars - PlayerPrefs.GetInt(starsKey));
+				PlayerPrefs.SetInt (starsKey, (int)stars);
 
 			}
 			Debug.Log ("Executed here");
@@ -263,13 +260,12 @@ public class FinishScript : MonoBehaviour {
 			if ((int)_curLevel.transform.rotation.eulerAngles.x == 1) {
 
 				if (PlayerPrefs.HasKey ("wones")) {
-					int savedExtra = PlayerPrefs.GetInt ("wones") + extraStars;
-					PlayerPrefs.SetInt ("wones", savedExtra);
+					PlayerPrefs.SetInt ("wones", PlayerPrefs.GetInt ("wones") + extraStars);
 					PlayerPrefs.Save ();
 				} else {
 					// This is the first total for the world. It starts from this run's stars and
 					// not from extraStars.
-					PlayerPrefs.SetInt("wones", (int) starsEarnedE);
+					PlayerPrefs.SetInt("wones", (int) stars);
 					PlayerPrefs.Save ();
 				}
 			}
@@ -278,12 +274,11 @@ public class FinishScript : MonoBehaviour {
 				Debug.Log ("Call to world three system");
 				if (PlayerPrefs.HasKey ("wthrees")) {
 					Debug.Log ("Block One Already have key called");
-					int savedExtra = PlayerPrefs.GetInt ("wthrees") + extraStars;
-					PlayerPrefs.SetInt ("wthrees", savedExtra);
+					PlayerPrefs.SetInt ("wthrees", PlayerPrefs.GetInt ("wthrees") + extraStars);
 					PlayerPrefs.Save ();
 				} else {
 					Debug.Log (" No key , creation on called");
-					PlayerPrefs.SetInt("wthrees", (int) starsEarnedE);
+					PlayerPrefs.SetInt("wthrees", (int) stars);
 					PlayerPrefs.Save ();
 				}
 			}
@@ -292,26 +287,22 @@ public class FinishScript : MonoBehaviour {
 
 			// This is the first completion of the level, so its time and stars are stored directly
 			// and all of its stars count toward the world total.
-			PlayerPrefs.SetInt (s, (int)_tmins.internalTimer);
-			PlayerPrefs.SetInt (st, (int)starsEarnedE);
+			PlayerPrefs.SetInt (timeKey, (int)_tmins.internalTimer);
+			PlayerPrefs.SetInt (starsKey, (int)stars);
 
 
 
 
-			int savedStars = 0;
 			if ((int)_curLevel.transform.rotation.eulerAngles.x == 1) {
 				// If "wones" is missing, GetInt returns 0, so the total starts at this run's
 				// stars.
-				savedStars = PlayerPrefs.GetInt ("wones") + starsEarned;
-				PlayerPrefs.SetInt ("wones", savedStars);
+				PlayerPrefs.SetInt ("wones", PlayerPrefs.GetInt ("wones") + starsEarned);
 				PlayerPrefs.Save ();
 			}
 
-			int wordBStars = 0;
 			if ((int)_curLevel.transform.rotation.eulerAngles.x == 3) {
 				Debug.Log ("New level desert key called");
-				wordBStars = PlayerPrefs.GetInt ("wthrees") + starsEarned;
-				PlayerPrefs.SetInt ("wthrees", wordBStars);
+				PlayerPrefs.SetInt ("wthrees", PlayerPrefs.GetInt ("wthrees") + starsEarned);
 				PlayerPrefs.Save ();
 			}
 		} 
@@ -744,7 +735,7 @@ public class FinishScript : MonoBehaviour {
             }
         }
         // These checks depend on level-unlock keys written by UnlockNextLevel.
-        if (PlayerPrefs.HasKey((130321).ToString()))
+        if (PlayerPrefs.HasKey("130321"))
         {
             if (!PlayerPrefs.HasKey("NailedIt"))
             {
@@ -764,7 +755,7 @@ public class FinishScript : MonoBehaviour {
                 }
             }
         }
-        if (PlayerPrefs.HasKey((81).ToString()))
+        if (PlayerPrefs.HasKey("81"))
         {
             if (!PlayerPrefs.HasKey("EasyRide"))
             {
@@ -794,7 +785,7 @@ public class FinishScript : MonoBehaviour {
                 }
             }
         }
-        if (PlayerPrefs.HasKey((53).ToString()))
+        if (PlayerPrefs.HasKey("53"))
         {
             if (!PlayerPrefs.HasKey("Thriller"))
             {

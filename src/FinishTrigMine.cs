@@ -51,7 +51,7 @@ public class FinishTrigMine : MonoBehaviour {
 			// the canvas must have at least three children.
 			for(int j = 0; j<= 2;j++)
 			{
-				disablePannel[j] = CanvasReference.transform.GetChild(j).transform.gameObject;
+				disablePannel[j] = CanvasReference.transform.GetChild(j).gameObject;
 			}
 			
 		}
@@ -144,16 +144,16 @@ public class FinishTrigMine : MonoBehaviour {
 		PannelBG.SetActive(true);
 		_lvComp.GetComponent<Animator>().SetBool("lvComp",true);
 		StartCoroutine(starsFunc());
-		foreach(GameObject objectQ in disablePannel)
+		foreach(GameObject panel in disablePannel)
 		{
-			objectQ.SetActive(false);
+			panel.SetActive(false);
 		}
 	}
 	public void FinishEffects()
 	{
-		foreach(ParticleSystem objS in psystems)
+		foreach(ParticleSystem system in psystems)
 		{
-			objS.Play();
+			system.Play();
 		}
 	}
 	/// <summary>
@@ -171,28 +171,28 @@ public class FinishTrigMine : MonoBehaviour {
 		Achievements();
 		yield return new  WaitForSeconds(0.95f);
 		// Lives bonus: 3 lives give 1000, 2 give 700, 1 gives 400, any other count gives 0.
-		int lifeBonusScript = 0;
+		int lifeBonus = 0;
 		if(_lmins.lives == 3)
 		{
-			lifeBonusScript = 1000;
+			lifeBonus = 1000;
 		}
 		else if (_lmins.lives == 2)
 		{
-			lifeBonusScript = 700;
+			lifeBonus = 700;
 
 		}else if(_lmins.lives == 1)
 		{
-			lifeBonusScript = 400;
+			lifeBonus = 400;
 		}
 
 		// For example, 2 stars with 3 lives give 2 * 300 + 1000 = 1600 coins.
-		cashBonuesEarned = starsEarned * 300 + lifeBonusScript;
+		cashBonuesEarned = starsEarned * 300 + lifeBonus;
 		_totB.tmb = cashBonuesEarned;
 		// Coins are added to the saved total before the counters animate, so leaving early still
 		// keeps them.
 		PlayerPrefs.SetInt("ca",PlayerPrefs.GetInt("ca")+(int)_totB.tmb);
 		yield return new  WaitForSeconds(0.95f);
-		_lvCompBonus.tmb = lifeBonusScript;
+		_lvCompBonus.tmb = lifeBonus;
 		_achM.tmb = starsEarned * 300;
 		 
 		_lvCompBonus.isActive = true;
@@ -221,9 +221,9 @@ public class FinishTrigMine : MonoBehaviour {
 		for (int i = 0; i < starsEarned; i++)
 		{
 			print("iiiiiiiiiiiiiiiiii"+i);
-			_lvComp.transform.GetChild(0).transform.gameObject.transform.GetChild(0).transform.gameObject.transform.GetChild(i).transform.gameObject.transform.GetChild(0).transform.gameObject.SetActive(true);
-			GameObject temp = _lvComp.transform.GetChild(0).transform.gameObject.transform.GetChild(0).transform.gameObject.transform.GetChild(i).transform.gameObject.transform.GetChild(0).transform.gameObject; 
-		   temp.GetComponent<Animator>().SetBool("starTrig",true);
+			GameObject star = _lvComp.transform.GetChild(0).GetChild(0).GetChild(i).GetChild(0).gameObject;
+			star.SetActive(true);
+		   star.GetComponent<Animator>().SetBool("starTrig",true);
 		   yield return new WaitForSeconds(0.45f);
 
 		}
@@ -232,42 +232,41 @@ public class FinishTrigMine : MonoBehaviour {
 	/// The unlock key is the fourth power of the z position as an integer, and it is set to 1. For
 	/// example, z = 4 gives key "256".
 	/// </summary>
-	public void UnlockNextLevel(float starsEarnedE)
+	public void UnlockNextLevel(float stars)
 	{
 		// A star count is never below zero, so any finish unlocks.
-		if(starsEarnedE >= 0f)
+		if(stars >= 0f)
 		{
-			string _name;
-			int levNameInt =(int)(_curLevel.transform.position.z);
-				Debug.Log(levNameInt);
-			_name = ((levNameInt) * (levNameInt) * (levNameInt) * (levNameInt)).ToString();
-			PlayerPrefs.SetInt(_name,1);
+			int z = (int)_curLevel.transform.position.z;
+				Debug.Log(z);
+			string nextLevelKey = (z * z * z * z).ToString();
+			PlayerPrefs.SetInt(nextLevelKey,1);
 			PlayerPrefs.Save();
 		}
 		
 	}
-	public void SaveStats(float starsEarnedE)
+	public void SaveStats(float stars)
 	{
 		
 		// The y position names the level. Its string is the best-time key and the string of its
 		// square is the best-stars key.
 		float levelName = _curLevel.transform.position.y;
-		string levNameKey = (levelName).ToString();
-		string starKeyName =((levelName)*(levelName)).ToString();
+		string timeKey = levelName.ToString();
+		string starsKey = (levelName * levelName).ToString();
 		
-		 if(PlayerPrefs.HasKey(levNameKey))
+		 if(PlayerPrefs.HasKey(timeKey))
 		 {
 			 // Keeps the lower time. The time is stored as an int, so fractions are dropped.
-			 if((PlayerPrefs.GetInt(levNameKey) > _tmins.internalTimer))
+			 if((PlayerPrefs.GetInt(timeKey) > _tmins.internalTimer))
 			 {
-				 PlayerPrefs.SetInt(levNameKey,(int)_tmins.internalTimer);
+				 PlayerPrefs.SetInt(timeKey,(int)_tmins.internalTimer);
 			 }
 			 // extraStars is the record's improvement, 0 when the record is not beaten.
 			 extraStars = 0;
-			 if(PlayerPrefs.GetInt(starKeyName) < starsEarnedE)
+			 if(PlayerPrefs.GetInt(starsKey) < stars)
 			 {
-				 extraStars = (int)starsEarnedE - PlayerPrefs.GetInt(starKeyName);
-				 PlayerPrefs.SetInt(starKeyName,(int)starsEarnedE);
+				 extraStars = (int)stars - PlayerPrefs.GetInt(starsKey);
+				 PlayerPrefs.SetInt(starsKey,(int)stars);
 			 }
 			 // An x rotation of 2 marks a world-two level, and its star gain is added to the
 			 // "wtwos" total.
@@ -276,14 +275,13 @@ public class FinishTrigMine : MonoBehaviour {
 				if(PlayerPrefs.HasKey("wtwos"))
 				{
 					Debug.Log("Update to world two stars of Mine");
-					int hb =PlayerPrefs.GetInt("wtwos")+extraStars ;
-					PlayerPrefs.SetInt("wtwos",hb);
+					PlayerPrefs.SetInt("wtwos",PlayerPrefs.GetInt("wtwos")+extraStars);
 					
 					PlayerPrefs.Save();
 				}else
 				{
 					Debug.Log("First save to world two stars ");
-					PlayerPrefs.SetInt("wtwos",(int)starsEarnedE);
+					PlayerPrefs.SetInt("wtwos",(int)stars);
 					
 					PlayerPrefs.Save();
 				}
@@ -294,14 +292,12 @@ public class FinishTrigMine : MonoBehaviour {
 		 {
 			 // On a first finish the time and stars are stored as they are, and all stars earned
 			 // count toward the world-two total.
-			 PlayerPrefs.SetInt(levNameKey,(int)_tmins.internalTimer);
-			 PlayerPrefs.SetInt(starKeyName,(int)starsEarnedE);
+			 PlayerPrefs.SetInt(timeKey,(int)_tmins.internalTimer);
+			 PlayerPrefs.SetInt(starsKey,(int)stars);
 
-			 int jkj = 0;
 			if((int)_curLevel.transform.rotation.eulerAngles.x == 2)
 			{
-				jkj = PlayerPrefs.GetInt("wtwos")+starsEarned ;
-					PlayerPrefs.SetInt("wtwos",jkj);
+					PlayerPrefs.SetInt("wtwos",PlayerPrefs.GetInt("wtwos")+starsEarned);
 					
 					PlayerPrefs.Save();
 
@@ -592,7 +588,7 @@ public class FinishTrigMine : MonoBehaviour {
 			 
 			});
 		}
-		if(PlayerPrefs.HasKey((279841).ToString()) && !PlayerPrefs.HasKey("NailedIt") && Social.localUser.authenticated)
+		if(PlayerPrefs.HasKey("279841") && !PlayerPrefs.HasKey("NailedIt") && Social.localUser.authenticated)
 		{
 			Social.ReportProgress("ACHIEVEMENT_ID_NAILED_IT",100.0f,(bool success) => {
 			if(!success) return;
@@ -608,7 +604,7 @@ public class FinishTrigMine : MonoBehaviour {
 			PlayerPrefs.Save();
 			});
 		}
-		if(PlayerPrefs.HasKey((81).ToString()) && !PlayerPrefs.HasKey("EasyRide") && Social.localUser.authenticated)
+		if(PlayerPrefs.HasKey("81") && !PlayerPrefs.HasKey("EasyRide") && Social.localUser.authenticated)
 		{
 			Social.ReportProgress("ACHIEVEMENT_ID_EASY_RIDER",100.0f,(bool success) => {
 			if(!success) return;
