@@ -79,14 +79,14 @@ public class LevelTwoManager : MonoBehaviour {
 
 			for (int i = 0; i <= 2; i++) {
 
-				diabledPannel [i] = CanvasReference.transform.GetChild (i).transform.gameObject;
+				diabledPannel [i] = CanvasReference.transform.GetChild (i).gameObject;
 			}
 		}
 		if (bikerUIImg == null) {
 
 				// This relies on a fixed child path under the third panel. If any index is
 				// missing, GetChild throws before the tag fallback below is ever reached.
-				bikerUIImg = diabledPannel [2].transform.GetChild (1).transform.GetChild (0).transform.GetChild (1).gameObject;
+				bikerUIImg = diabledPannel [2].transform.GetChild (1).GetChild (0).GetChild (1).gameObject;
 
 		}
 		// This runs only if the path above returned a destroyed object. A missing child throws
@@ -154,7 +154,7 @@ public class LevelTwoManager : MonoBehaviour {
 
 			// The respawn rotation is fixed, so every respawn faces the same way whatever the
 			// checkpoint transform's own rotation is.
-			GameObject instantiatedResetGame = Instantiate (resetGameObjectInstance, checkpoints [currentCheckpointindex].position, Quaternion.Euler (0, 2.291f, 0));
+			Instantiate (resetGameObjectInstance, checkpoints [currentCheckpointindex].position, Quaternion.Euler (0, 2.291f, 0));
 			Invoke ("ResetAccordController", 2.5f);
 			PlayerPrefs.SetInt ("crashcount", PlayerPrefs.GetInt ("crashcount") + 1);
 
@@ -164,7 +164,7 @@ public class LevelTwoManager : MonoBehaviour {
 			// At the start position every mine is switched back on and the progress icon returns
 			// to the start of the bar. The checkpoint branch leaves this to ResetTriggers, which
 			// handles it per level.
-			GameObject instantiatedResetGame = Instantiate (resetGameObjectInstance, beginPosition.position, Quaternion.Euler (0, 2.291f, 0));
+			Instantiate (resetGameObjectInstance, beginPosition.position, Quaternion.Euler (0, 2.291f, 0));
 			PlayerPrefs.SetInt ("crashcount", PlayerPrefs.GetInt ("crashcount") + 1);
             foreach (Collider mine in this.TriggerProperties.GetComponent<TriggerProperties>().mines)
             {
@@ -196,8 +196,8 @@ public class LevelTwoManager : MonoBehaviour {
 	public void ComponentSetup(){
 
 		currentObjectInstance = GameObject.FindGameObjectWithTag ("Motorcycle");
-		currentbikerObject = currentObjectInstance.gameObject.transform.GetChild (1).gameObject.transform.GetChild (0).gameObject.transform.GetChild (2).gameObject;
-		bikerObjectAnim = currentObjectInstance.gameObject.transform.GetChild (1).gameObject.transform.GetChild (0).gameObject.transform.GetChild (3).gameObject;
+		currentbikerObject = currentObjectInstance.transform.GetChild (1).GetChild (0).GetChild (2).gameObject;
+		bikerObjectAnim = currentObjectInstance.transform.GetChild (1).GetChild (0).GetChild (3).gameObject;
 		// The bike must be assigned before AssignWheelParameters and RecallStart run, since both
 		// are called on the controller right after it.
 		inputMangerInstance.GetComponent<AccordController> ().bikeObject = currentObjectInstance;
@@ -215,10 +215,10 @@ public class LevelTwoManager : MonoBehaviour {
 
 
 		attachedCamera = Camera.main;
-		attachedCamera.GetComponent<SmoothFollow>().target = currentbikerObject.transform.GetChild(1).gameObject.transform;
+		attachedCamera.GetComponent<SmoothFollow>().target = currentbikerObject.transform.GetChild(1);
 		// The follow rigidbody is taken from the same 1/0 child path that ComponentSetup uses to
 		// locate the rider.
-		attachedCamera.GetComponent<SmoothFollow>().rigid = currentObjectInstance.gameObject.transform.GetChild (1).gameObject.transform.GetChild (0).gameObject.GetComponent<Rigidbody>();
+		attachedCamera.GetComponent<SmoothFollow>().rigid = currentObjectInstance.transform.GetChild (1).GetChild (0).GetComponent<Rigidbody>();
 
 	}
 
@@ -331,15 +331,15 @@ public class LevelTwoManager : MonoBehaviour {
                 // triggerPositions is read in step with triggerObjects, so it must have at least
                 // as many entries as triggerObjects.
                 int index = 0;
-                var shortList = this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects;
+                var triggerObjects = this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects;
                 var originals = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions;
-                foreach (GameObject shorty in shortList)
+                foreach (GameObject triggerObject in triggerObjects)
                 {
                     
                     // Gravity is turned off as part of returning each object to its stored pose.
-                    shorty.GetComponent<Rigidbody>().useGravity = false;
-                    shorty.transform.position = originals[index].position;
-                    shorty.transform.rotation = originals[index].rotation;
+                    triggerObject.GetComponent<Rigidbody>().useGravity = false;
+                    triggerObject.transform.position = originals[index].position;
+                    triggerObject.transform.rotation = originals[index].rotation;
                     index++;
                 }
             }
@@ -467,12 +467,11 @@ public class LevelTwoManager : MonoBehaviour {
                 this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[1].transform.position = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[1].position;
                 this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[2].transform.position = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[2].position;
                 this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[3].transform.position = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[3].position;
-                // The loop variable is named mine, but it runs over triggerColliders, re-enabling
-                // every trigger collider's object.
-                foreach (Collider mine in this.TriggerProperties.GetComponent<TriggerProperties>().triggerColliders)
+                // Re-enables every trigger collider's object.
+                foreach (Collider trigger in this.TriggerProperties.GetComponent<TriggerProperties>().triggerColliders)
                 {
 
-                    mine.gameObject.SetActive(true);
+                    trigger.gameObject.SetActive(true);
                     
 
                 }
@@ -647,8 +646,8 @@ public class LevelTwoManager : MonoBehaviour {
                 this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[0].GetComponent<Rigidbody>().useGravity = false;
                 // Going through .transform gives the same value as reading position directly,
                 // because the stored entries already expose a position.
-                this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[0].transform.position = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[0].transform.position;
-                this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[0].transform.rotation = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[0].transform.rotation;
+                this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[0].transform.position = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[0].position;
+                this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[0].transform.rotation = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[0].rotation;
 
                 this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[1].GetComponent<Rigidbody>().useGravity = false;
                 this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[1].transform.position = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[1].position;
@@ -677,23 +676,23 @@ public class LevelTwoManager : MonoBehaviour {
             if (currentCheckpointindex >= 0)
             {
                 this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[0].GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
-                this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[0].transform.position = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[0].transform.position;
-                this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[0].transform.rotation = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[0].transform.rotation;
+                this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[0].transform.position = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[0].position;
+                this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[0].transform.rotation = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[0].rotation;
                 this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[0].GetComponent<Rigidbody>().constraints &= ~RigidbodyConstraints.FreezeRotationX;
 
                 this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[1].GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
-                this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[1].transform.position = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[1].transform.position;
-                this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[1].transform.rotation = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[1].transform.rotation;
+                this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[1].transform.position = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[1].position;
+                this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[1].transform.rotation = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[1].rotation;
                 this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[1].GetComponent<Rigidbody>().constraints &= ~RigidbodyConstraints.FreezeRotationX;
 
                 this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[2].GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
-                this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[2].transform.position = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[2].transform.position;
-                this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[2].transform.rotation = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[2].transform.rotation;
+                this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[2].transform.position = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[2].position;
+                this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[2].transform.rotation = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[2].rotation;
                 this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[2].GetComponent<Rigidbody>().constraints &= ~RigidbodyConstraints.FreezeRotationX;
 
                 this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[3].GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
-                this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[3].transform.position = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[3].transform.position;
-                this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[3].transform.rotation = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[3].transform.rotation;
+                this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[3].transform.position = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[3].position;
+                this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[3].transform.rotation = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[3].rotation;
                 this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[3].GetComponent<Rigidbody>().constraints &= ~RigidbodyConstraints.FreezeRotationX;
 
             }
@@ -716,8 +715,8 @@ public class LevelTwoManager : MonoBehaviour {
             if (currentCheckpointindex >= 0)
             {
 
-                this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[0].transform.position = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[0].transform.position;
-                this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[0].transform.rotation = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[0].transform.rotation;
+                this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[0].transform.position = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[0].position;
+                this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[0].transform.rotation = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[0].rotation;
 
                 this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[1].transform.position = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[1].position;
                 this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[1].transform.rotation = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[1].rotation;
@@ -725,8 +724,8 @@ public class LevelTwoManager : MonoBehaviour {
                 this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[2].transform.position = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[2].position;
                 this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[2].transform.rotation = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[2].rotation;
 
-                this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[3].transform.position = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[3].transform.position;
-                this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[3].transform.rotation = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[3].transform.rotation;
+                this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[3].transform.position = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[3].position;
+                this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[3].transform.rotation = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[3].rotation;
 
                 this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[4].transform.position = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[4].position;
                 this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[4].transform.rotation = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[4].rotation;
@@ -753,12 +752,12 @@ public class LevelTwoManager : MonoBehaviour {
             }
             if (currentCheckpointindex >= 0)
             {
-                this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[0].transform.position = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[0].transform.position;
+                this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[0].transform.position = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[0].position;
 
                 this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[1].GetComponent<Rigidbody>().useGravity = false;
                 this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[1].GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
-                this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[1].transform.position = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[1].transform.position;
-                this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[1].transform.rotation = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[1].transform.rotation;
+                this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[1].transform.position = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[1].position;
+                this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[1].transform.rotation = this.TriggerProperties.GetComponent<TriggerProperties>().triggerPositions[1].rotation;
                 this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[1].GetComponent<Rigidbody>().constraints &= ~RigidbodyConstraints.FreezeRotationX;
                 this.TriggerProperties.GetComponent<TriggerProperties>().triggerObjects[1].GetComponent<Rigidbody>().constraints &= ~RigidbodyConstraints.FreezePositionY;
 
