@@ -12,7 +12,7 @@ public class CloseGoalsScript : MonoBehaviour {
         _mainCanvas = GameObject.FindGameObjectWithTag("Canvas");
         // Needs the Canvas-tagged object to have at least nine children; child 8 is the load
         // panel.
-        loadPannel = _mainCanvas.transform.GetChild(8).transform.gameObject;
+        loadPannel = _mainCanvas.transform.GetChild(8).gameObject;
         // Play stays paused until the button is tapped.
         Time.timeScale = 0;
         gameObject.GetComponent<Button>().onClick.AddListener(CLickGo);

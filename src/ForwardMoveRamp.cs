@@ -30,8 +30,7 @@ public class ForwardMoveRamp : MonoBehaviour {
 		if(forwardRamp.position.x <= checkX)
 		{
 			isTranslating = false;
-			Transform _ownRef =  GetComponent<Transform>();
-			_ownRef.gameObject.SetActive(false);
+			gameObject.SetActive(false);
 		}
 	}
 	void OnTriggerEnter()

@@ -28,8 +28,7 @@ public class ForwardTranslate : MonoBehaviour {
 		if(mrTrans.position.x >= checkX)
 		{
 			isTranslating = false;
-			Transform _ownRef =  GetComponent<Transform>();
-			_ownRef.gameObject.SetActive(false);
+			gameObject.SetActive(false);
 		}
 	}
 	void OnTriggerEnter()

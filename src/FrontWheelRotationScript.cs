@@ -21,7 +21,7 @@ public class FrontWheelRotationScript : MonoBehaviour {
 		{
 			_controllerInstance = FindObjectOfType<AccordController>();
 		}
-		pTrans.position = frontWheelTrans.gameObject.transform.position;
+		pTrans.position = frontWheelTrans.position;
 		if(!_controllerInstance.inAir)
 		{
 

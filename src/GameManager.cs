@@ -65,9 +65,9 @@ public class GameManager : MonoBehaviour {
 
 		cashTextStore.text  = PlayerPrefs.GetInt(cashKey).ToString();
 		// zind is true only when every key in primeLevelKeys is saved, that is, every level is unlocked.
-		foreach(int ke in primeLevelKeys)
+		foreach(int key in primeLevelKeys)
 		{
-			if(PlayerPrefs.HasKey(ke.ToString()))
+			if(PlayerPrefs.HasKey(key.ToString()))
 			{
 				zind = true;
 			}
@@ -119,12 +119,12 @@ public class GameManager : MonoBehaviour {
 	/// </summary>
 	public void AssignLevelsKeysandIndex()
 	{
-		int ital= 0;
+		int index= 0;
 		foreach(GameObject obj in levelButtons)
 		{
-			obj.GetComponent<KeysAndAchievements>().levelindex = levels[ital];
-			obj.GetComponent<KeysAndAchievements>().levelkey = primeLevelKeys[ital];
-			ital++;
+			obj.GetComponent<KeysAndAchievements>().levelindex = levels[index];
+			obj.GetComponent<KeysAndAchievements>().levelkey = primeLevelKeys[index];
+			index++;
 		}
 	}
 	/// <summary>
@@ -147,22 +147,22 @@ public class GameManager : MonoBehaviour {
 		}
 
 		 int i = 0;
-		 int ioa = 0;
+		 int buttonCount = 0;
 		 int buttonIndex = 0;
 		 int k;
 		for(i = 0; i<3;i++)
 		{
 			if(i == 0 || i == 1)
 			{
-				ioa = 8;
+				buttonCount = 8;
 			}
 			else
 			{
-				ioa = 4;
+				buttonCount = 4;
 			}
-			for( k = 0; k <ioa;k++)
+			for( k = 0; k <buttonCount;k++)
 			{
-				levelButtons[buttonIndex] = buttonHolders[i].transform.GetChild(k).transform.gameObject;
+				levelButtons[buttonIndex] = buttonHolders[i].transform.GetChild(k).gameObject;
 				buttonIndex++;
 			}
 

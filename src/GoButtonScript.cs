@@ -23,7 +23,7 @@ public class GoButtonScript : MonoBehaviour {
 			// Fills the first three slots from the Canvas's first three children, so both need at
 			// least three.
 			for (int i = 0; i <= 2; i++) {
-				disablePannel [i] = CanvasReference.transform.GetChild (i).transform.gameObject;
+				disablePannel [i] = CanvasReference.transform.GetChild (i).gameObject;
 			}
 		}
 	}

@@ -186,17 +186,17 @@ public class MenuManager : MonoBehaviour {
 				{
 					 if(exprHorzPannel.gameObject.activeSelf)
 					 {
-					 	    _HorzPannel.anchoredPosition = new Vector2(0,0);
+					 	    _HorzPannel.anchoredPosition = Vector2.zero;
 					 	    Invoke ("FlagFalse",1f);
 					 }
 					 if(exprHorzPannel_C.gameObject.activeSelf)
 					 {
-					 	    _HorzPannel2.anchoredPosition = new Vector2(0,0);
+					 	    _HorzPannel2.anchoredPosition = Vector2.zero;
 					 	    Invoke ("FlagFalse",1f);
 					 }
 					 if(exprHorzPannel_D.gameObject.activeSelf)
 					 {
-					 	    _HorzPannel3.anchoredPosition = new Vector2(0,0);
+					 	    _HorzPannel3.anchoredPosition = Vector2.zero;
 					 	    Invoke ("FlagFalse",1f);
 					 }
 
@@ -519,7 +519,7 @@ public class MenuManager : MonoBehaviour {
 					bottomPannel.Play("BottomPaneelAnimation");
 
 				    		flag = true;
-							_HorzPannel.anchoredPosition = new Vector2(0,0);
+							_HorzPannel.anchoredPosition = Vector2.zero;
 						 }
 						else if(coalSelect)
 						{
@@ -530,7 +530,7 @@ public class MenuManager : MonoBehaviour {
 					bottomPannel.Play("BottomPaneelAnimation");
 
 						flag = true;
-							_HorzPannel2.anchoredPosition = new Vector2(0,0);
+							_HorzPannel2.anchoredPosition = Vector2.zero;
 						}
 						else if(desertSelect)
 						{
@@ -541,7 +541,7 @@ public class MenuManager : MonoBehaviour {
 					bottomPannel.Play("BottomPaneelAnimation");
 
 							flag = true;
-							_HorzPannel3.anchoredPosition = new Vector2(0,0);
+							_HorzPannel3.anchoredPosition = Vector2.zero;
 						}
 					}
 				}
@@ -659,8 +659,8 @@ public class MenuManager : MonoBehaviour {
 
 				// Hides child 0 and shows child 2 of the world object, so its child order must
 				// stay as is.
-				_worldTwoObject.transform.GetChild(0).transform.gameObject.SetActive(false);
-				_worldTwoObject.transform.GetChild(2).transform.gameObject.SetActive(true);
+				_worldTwoObject.transform.GetChild(0).gameObject.SetActive(false);
+				_worldTwoObject.transform.GetChild(2).gameObject.SetActive(true);
 
 				PlayerPrefs.SetInt("ca", PlayerPrefs.GetInt("ca") - 15000);
 
@@ -699,8 +699,8 @@ public class MenuManager : MonoBehaviour {
 				PlayerPrefs.SetInt("wthree",1);
 				PlayerPrefs.SetInt("wthrees",0);
 
-				_worldThreeObject.transform.GetChild(0).transform.gameObject.SetActive(false);
-				_worldThreeObject.transform.GetChild(2).transform.gameObject.SetActive(true);
+				_worldThreeObject.transform.GetChild(0).gameObject.SetActive(false);
+				_worldThreeObject.transform.GetChild(2).gameObject.SetActive(true);
 
 				PlayerPrefs.SetInt("ca", PlayerPrefs.GetInt("ca") - 30000);
 

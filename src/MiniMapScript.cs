@@ -14,7 +14,7 @@ public class MiniMapScript : MonoBehaviour
 	{
 		// The bike body is the first child of the Motorcycle-tagged object's second child; this
 		// path must match the bike's hierarchy.
-		mainMotorCycleBody = GameObject.FindGameObjectWithTag("Motorcycle").transform.GetChild(1).gameObject.transform.GetChild(0).transform.gameObject.GetComponent<Rigidbody>();
+		mainMotorCycleBody = GameObject.FindGameObjectWithTag("Motorcycle").transform.GetChild(1).GetChild(0).GetComponent<Rigidbody>();
 		yValue = BikerUI.GetComponent<RectTransform>().anchoredPosition.y;
 	}
 	
@@ -29,7 +29,7 @@ public class MiniMapScript : MonoBehaviour
 		}
 		else{
 			// Looked up again each frame until the body is found.
-			mainMotorCycleBody = GameObject.FindGameObjectWithTag("Motorcycle").transform.GetChild(1).gameObject.transform.GetChild(0).transform.gameObject.GetComponent<Rigidbody>();
+			mainMotorCycleBody = GameObject.FindGameObjectWithTag("Motorcycle").transform.GetChild(1).GetChild(0).GetComponent<Rigidbody>();
 		}
 	}
 }

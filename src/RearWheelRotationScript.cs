@@ -25,7 +25,7 @@ public class RearWheelRotationScript : MonoBehaviour
 		}
 
 		// Follows frontWheelTrans each frame; rotation is only added, never reset.
-		pTrans.position = frontWheelTrans.gameObject.transform.position;
+		pTrans.position = frontWheelTrans.position;
 
 		if(!_controllerInstance.inAir)
 		{

@@ -18,8 +18,7 @@ public class SeeSawTrigger : MonoBehaviour
     {
     	sphereFall.GetComponent<Rigidbody>().useGravity = true;
 
-    	Transform objects = GetComponent<Transform>();
     	// Deactivating itself makes this a one-time trigger after the sphere's gravity is on.
-    	objects.gameObject.SetActive(false);
+    	gameObject.SetActive(false);
     }
 }

@@ -16,13 +16,12 @@ public class levleTwoCheckpointIntegration : MonoBehaviour {
 		
 	}
 	void OnTriggerEnter(){
-		Transform selftrans = GetComponent<Transform> ();
 		// The index advances before the write, so checkpoints needs a slot past the current index.
 		lvlinstance.currentCheckpointindex++;
-		lvlinstance.checkpoints [lvlinstance.currentCheckpointindex] = GetComponent<Transform>();
+		lvlinstance.checkpoints [lvlinstance.currentCheckpointindex] = transform;
 
 		changIMG.sprite = greenIMG;
 		// Disabling the trigger keeps this checkpoint from counting twice.
-		selftrans.gameObject.SetActive (false);
+		gameObject.SetActive (false);
 	}
 }

@@ -180,8 +180,6 @@ namespace UnityEngine
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
 
-        public Component GetComponent(Type type) => gameObject.GetComponent(type);
-
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => gameObject.GetComponentsInChildren<T>(includeInactive);
 
         public void SendMessage(string methodName, object value = null) => gameObject.SendMessage(methodName, value);
